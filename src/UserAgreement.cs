@@ -1,0 +1,39 @@
+using UnityEngine;
+
+public class UserAgreement : MonoBehaviour
+{
+    /// <summary>
+    /// 1 once the agreement has been accepted and stored, otherwise 0.
+    /// </summary>
+    public static int isFirst = 0;
+    public AndroidListener listener;
+    private void Awake()
+    {
+        isFirst = PlayerPrefs.GetInt("isFirst", 0);
+        // Runs on every start, so the object is removed and the listener initialized without
+        // waiting for consent.
+        OnAgreed();
+    }
+    /// <summary>
+    /// 同意
+    /// </summary>
+    public void OnAgreement()
+    {
+        isFirst = 1;
+        PlayerPrefs.SetInt("isFirst", 1);
+        OnAgreed();
+    }
+    private void OnAgreed()
+    {
+        // Destroy takes effect at frame end, so the Init call below still runs.
+        Destroy(gameObject);
+        listener.Init();
+    }
+    /// <summary>
+    /// 不同意
+    /// </summary>
+    public void Quit()
+    {
+        Application.Quit();
+    }
+}
