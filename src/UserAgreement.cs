@@ -10,9 +10,12 @@ public class UserAgreement : MonoBehaviour
     private void Awake()
     {
         isFirst = PlayerPrefs.GetInt("isFirst", 0);
-        // Runs on every start, so the object is removed and the listener initialized without
-        // waiting for consent.
-        OnAgreed();
+        // Only once consent is stored: the object is removed and the listener initialized;
+        // otherwise the dialog stays and waits for the user.
+        if (isFirst == 1)
+        {
+            OnAgreed();
+        }
     }
     /// <summary>
     /// 同意
