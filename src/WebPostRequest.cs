@@ -35,8 +35,7 @@ public class WebPostRequest
     /// <param name="param"></param>
     /// <returns></returns>
     string CreateStrUri(string page,string api,Dictionary<string, string> param) {
-        // Builds "page + api + /?k1=v1&k2=v2"; values are appended as they are, without URL
-        // escaping.
+        // Builds "page + api + /?k1=v1&k2=v2"; values are URL-escaped.
         string s = "";
         int count = 0;
         if (param != null)
@@ -49,11 +48,11 @@ public class WebPostRequest
                 count++;
                 if (count == param.Count)
                 {
-                    s += key + "=" + param[key];
+                    s += key + "=" + System.Uri.EscapeDataString(param[key]);
                 }
                 else
                 {
-                    s += key + "=" + param[key] + "&";
+                    s += key + "=" + System.Uri.EscapeDataString(param[key]) + "&";
                 }
             }
         }
