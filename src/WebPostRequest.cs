@@ -13,7 +13,7 @@ public class WebPostRequest
     /// Lazily created on first GetInstance call; no locking, so it assumes calls come from Unity's
     /// main thread.
     /// </summary>
-    public static WebPostRequest tance;
+    public static WebPostRequest instance;
     /// <summary>
     /// Shared by every request from this instance, so a subscriber receives the reply of whichever
     /// request finishes, GET or POST.
@@ -22,11 +22,11 @@ public class WebPostRequest
     public delegate void RequestSuccess(string responseBody);
     public static WebPostRequest GetInstance()
     {
-        if (tance == null)
+        if (instance == null)
         {
-            tance = new WebPostRequest();
+            instance = new WebPostRequest();
         }
-        return tance;
+        return instance;
     }
     /// <summary>
     /// 生成Uri
@@ -121,20 +121,20 @@ public class WebPostRequest
 
             // The body is read for both outcomes; on failure it holds the server's error text, or
             // is empty when no reply arrived.
-            string errorMsg = webRequest.downloadHandler.text;
+            string responseBody = webRequest.downloadHandler.text;
 
             if (IsOk(webRequest))
             {
                 if (onSuccess != null)
                 {
-                    onSuccess(errorMsg);
+                    onSuccess(responseBody);
                 }
             }
             else
             {
                 if (onFail != null)
                 {
-                    onFail(errorMsg);
+                    onFail(responseBody);
                 }
             }
         }
