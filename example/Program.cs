@@ -100,11 +100,11 @@ using (GameServer server = new GameServer())
     form.AddField("name", "tabby");
     form.AddField("level", "2");
     game.StartCoroutine(web.postWebReq(server.url, "cats", form));
-    game.StartCoroutine(web.gettWebReq(server.url, "cats", new Dictionary<string, string> { { "level", "2" }, { "page", "1" } }));
+    game.StartCoroutine(web.getWebReq(server.url, "cats", new Dictionary<string, string> { { "level", "2" }, { "page", "1" } }));
     string closed;
     using (GameServer stopped = new GameServer())
     {
         closed = stopped.url;
     }
-    game.StartCoroutine(web.gettWebReq(closed, "cats", null));
+    game.StartCoroutine(web.getWebReq(closed, "cats", null));
 }

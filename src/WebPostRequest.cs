@@ -182,7 +182,7 @@ public class WebPostRequest
     }
     #endregion
     #region GetRequest
-    public IEnumerator gettWebReq(string page, string api, Dictionary<string, string> dic)
+    public IEnumerator getWebReq(string page, string api, Dictionary<string, string> dic)
     {
         // GET parameters travel in the query string built by CreateStrUri.
         UnityWebRequest unw = UnityWebRequest.Get(CreateStrUri(page, api, dic));

@@ -42,8 +42,8 @@ public class WebPostRequestTests : IDisposable
     [Fact]
     public void GetSendsItsParametersInTheQuery()
     {
-        game.StartCoroutine(web.gettWebReq(server.url, "cats", new Dictionary<string, string> { { "a", "1" }, { "b", "2" } }));
-        game.StartCoroutine(web.gettWebReq(server.url, "cats", null));
+        game.StartCoroutine(web.getWebReq(server.url, "cats", new Dictionary<string, string> { { "a", "1" }, { "b", "2" } }));
+        game.StartCoroutine(web.getWebReq(server.url, "cats", null));
         Assert.Equal(2, replies.Count);
         Assert.StartsWith("GET /cats/?a=1&b=2\n", replies[0]);
         Assert.StartsWith("GET /cats/?\n", replies[1]);
@@ -56,7 +56,7 @@ public class WebPostRequestTests : IDisposable
         bool succeeded = false;
         List<string> failures = new List<string>();
         game.StartCoroutine(web.SendRequestEnumerator(UnityWebRequest.Get(server.url), body => succeeded = true, failures.Add));
-        game.StartCoroutine(web.gettWebReq(server.url, "cats", null));
+        game.StartCoroutine(web.getWebReq(server.url, "cats", null));
         Assert.False(succeeded);
         Assert.Equal(new[] { "" }, failures);
         Assert.Empty(replies);
